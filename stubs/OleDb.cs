@@ -1,7 +1,6 @@
 // Sustituto del proveedor Jet OLE DB (Microsoft.Jet.OLEDB.4.0), que solo existe en Windows.
 // Fuera de Windows se compila dentro de cada programa en lugar de System.Data.OleDb y entrega
 // el trabajo a SQLite (Mono.Data.Sqlite). Solo tiene los miembros que usan los formularios.
-using System.Data;
 using System.Data.Common;
 using Mono.Data.Sqlite;
 
