@@ -86,9 +86,8 @@ class Carpeta : IDisposable
     public Carpeta(string datos)
     {
         Directory.CreateDirectory(Ruta);
-        using (SqliteConnection conexion = new SqliteConnection("Data Source=" + Path.Combine(Ruta, "GX_DATA.mdb")))
+        using (SqliteConnection conexion = Conectar())
         {
-            conexion.Open();
             new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "GX_DATA.sql")) + datos, conexion).ExecuteNonQuery();
         }
     }
@@ -103,14 +102,20 @@ class Carpeta : IDisposable
     public List<string> Filas(string consulta)
     {
         List<string> filas = new List<string>();
-        using (SqliteConnection conexion = new SqliteConnection("Data Source=" + Path.Combine(Ruta, "GX_DATA.mdb")))
+        using (SqliteConnection conexion = Conectar())
         {
-            conexion.Open();
             using (SqliteDataReader lector = new SqliteCommand(consulta, conexion).ExecuteReader())
                 while (lector.Read())
                     filas.Add(string.Join("|", Enumerable.Range(0, lector.FieldCount).Select(i => Valor(lector.GetValue(i)))));
         }
         return filas;
+    }
+
+    private SqliteConnection Conectar()
+    {
+        SqliteConnection conexion = new SqliteConnection("Data Source=" + Path.Combine(Ruta, "GX_DATA.mdb"));
+        conexion.Open();
+        return conexion;
     }
 
     private static string Valor(object valor)
