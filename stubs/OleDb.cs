@@ -24,6 +24,18 @@ namespace System.Data.OleDb
         public void Open() { conexion.Open(); }
 
         public void Close() { conexion.Close(); }
+
+        public OleDbTransaction BeginTransaction() { return new OleDbTransaction(conexion.BeginTransaction()); }
+    }
+
+    // Como en Jet, Close deshace una transacción que no se confirmó
+    internal class OleDbTransaction
+    {
+        internal readonly SqliteTransaction transaccion;
+
+        internal OleDbTransaction(SqliteTransaction transaccion) { this.transaccion = transaccion; }
+
+        public void Commit() { transaccion.Commit(); }
     }
 
     internal class OleDbParameterCollection
@@ -52,6 +64,11 @@ namespace System.Data.OleDb
         {
             comando = new SqliteCommand(cmdText, connection.conexion);
             Parameters = new OleDbParameterCollection(comando);
+        }
+
+        public OleDbCommand(string cmdText, OleDbConnection connection, OleDbTransaction transaction) : this(cmdText, connection)
+        {
+            comando.Transaction = transaction.transaccion;
         }
 
         public OleDbParameterCollection Parameters { get; private set; }

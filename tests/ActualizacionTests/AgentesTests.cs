@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,6 +34,22 @@ public class AgentesTests
         {
             Assert.Equal(new[] { mensaje }, Ventana.Actualizar(form, carpeta.Archivo("agentes.dat", lineas), carpeta.Ruta));
             Assert.Equal(new[] { "9|20-99999999-9|VIEJO|Z|2000-01-01|2000-12-31" }, carpeta.Filas("select * from AGENTES"));
+        }
+    }
+
+    [Fact]
+    public void Un_error_a_mitad_deja_los_agentes_y_la_ventana_como_estaban()
+    {
+        using (Carpeta carpeta = new Carpeta(AgenteViejo))
+        using (Form form = Ventana.Abrir("Agentes"))
+        {
+            string archivo = carpeta.Archivo("agentes.dat",
+                "'1', '20-11111111-1', 'PEREZ JUAN', 'A', '20130115', '20141231'",
+                "'2', '27-22222222-2', 'GOMEZ ANA', 'B', '2015', '20150630'");
+
+            Assert.ThrowsAny<ArgumentException>(() => Ventana.Actualizar(form, archivo, carpeta.Ruta));
+            Assert.Equal(new[] { "9|20-99999999-9|VIEJO|Z|2000-01-01|2000-12-31" }, carpeta.Filas("select * from AGENTES"));
+            Assert.True(Ventana.Habilitado(form, "btnExaminar") && Ventana.Habilitado(form, "button1") && Ventana.Habilitado(form, "button2"));
         }
     }
 }

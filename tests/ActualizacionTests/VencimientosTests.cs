@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,6 +30,20 @@ public class VencimientosTests
         {
             Assert.Equal(new[] { mensaje }, Ventana.Actualizar(form, carpeta.Archivo("vencimientos.txt", lineas), carpeta.Ruta));
             Assert.Equal(new[] { "9|9|2000|12|2000-12-20" }, carpeta.Filas("select * from FECVENCI"));
+        }
+    }
+
+    [Fact]
+    public void Un_error_a_mitad_deja_los_vencimientos_y_la_ventana_como_estaban()
+    {
+        using (Carpeta carpeta = new Carpeta(VencimientoViejo))
+        using (Form form = Ventana.Abrir("Vencimientos"))
+        {
+            string archivo = carpeta.Archivo("vencimientos.txt", "1, 5, '201301', '20130120'", "2, 0, '2013', '20140110'");
+
+            Assert.ThrowsAny<ArgumentException>(() => Ventana.Actualizar(form, archivo, carpeta.Ruta));
+            Assert.Equal(new[] { "9|9|2000|12|2000-12-20" }, carpeta.Filas("select * from FECVENCI"));
+            Assert.True(Ventana.Habilitado(form, "btnExaminar") && Ventana.Habilitado(form, "button1") && Ventana.Habilitado(form, "button2"));
         }
     }
 }
