@@ -102,17 +102,17 @@ namespace ActualizacionVencimiento
                     int CantRegi = Fecha.Tables[0].Rows.Count;
            
                     if (!(CantRegi==0) && CantRegi <= cant) { 
-                    int cantRegisGrabados = 0;
+                    int cantRegisIncompletos = 0;
                     for (int i = 0; i < CantRegi; i++)
                     {
                         DataRow row = Fecha.Tables[0].Rows[i];
 
                         if   (!(row["FecAuxCateg"] != System.DBNull.Value && row["FecAuxDigito"] != System.DBNull.Value && row ["FecAuxPeri"] != System.DBNull.Value && row ["FecAuxFecVen"] != System.DBNull.Value))
                         {
-                            cantRegisGrabados = cantRegisGrabados + 1;
+                            cantRegisIncompletos = cantRegisIncompletos + 1;
                         }
                     }
-                    if (cantRegisGrabados > 0)  
+                    if (cantRegisIncompletos > 0)  
                         { 
                          MessageBox.Show("No se ha registrado la actualización, descargue el archivo nuevamente e intente realizar la actualización"); 
                         }
